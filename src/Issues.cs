@@ -1,0 +1,50 @@
+using Newtonsoft.Json.Linq;
+using System;
+using System.IO;
+using System.Net;
+
+namespace Yac_Reader_Addon
+{
+    public class Issues
+    {
+        /// <summary>
+        /// Fetches one issue from the Comic Vine API. A failed request leaves text empty, so
+        /// JObject.Parse throws to the caller.
+        /// </summary>
+        public static Issue GetIssue(string id)
+        {
+            Issue issue = new Issue();
+            string text = "";
+            var webRequest = WebRequest.Create("https://comicvine.gamespot.com/api/issue/4000-" + id + "/?api_key=" + Properties.Settings.Default.ComicVineApiKey + "&format=json&field_list=id,api_detail_url,description,image,issue_number,name,cover_date,volume,date_last_updated");
+            ((HttpWebRequest)webRequest).UserAgent = "YAC Reader Addon";
+            // A null proxy sends the request directly instead of through the system proxy.
+            webRequest.Proxy = (IWebProxy)null;
+            try
+            {
+                using (WebResponse webResponse = webRequest.GetResponseAsync().GetAwaiter().GetResult())
+                {
+                    using (StreamReader streamReader = new StreamReader(webResponse.GetResponseStream()))
+                    {
+                        text = streamReader.ReadToEnd();
+                        webResponse.Close();
+                    }
+                }
+            }
+            catch
+            {
+            }
+            var obj = JObject.Parse(text)["results"];
+            issue.Id = Convert.ToInt32(obj["id"]);
+            issue.IssueNr = Convert.ToInt32(obj["issue_number"]);
+            // Name takes the issue number text, the same field that IssueNr reads, not the issue
+            // title.
+            issue.Name = obj["issue_number"].ToString();
+            issue.CoverDate = Convert.ToDateTime(obj["cover_date"]);
+            issue.Volume.Id = Convert.ToInt32(obj["volume"]["id"]);
+            issue.Volume.Name = obj["volume"]["name"].ToString();
+
+            return issue;
+        }
+
+    }
+}

@@ -1,0 +1,206 @@
+using Newtonsoft.Json.Linq;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Design;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Windows.Forms;
+using Yac_Reader_Addon.Data.DBContext;
+
+namespace Yac_Reader_Addon
+{
+    public class StoryArcs
+    {
+        /// <summary>
+        /// Returns every arc that parses. An arc missing a field is left out, and a failed request
+        /// returns the list built so far.
+        /// </summary>
+        public static List<StoryArc> SearchForStoryArcByName(string name)
+        {
+            string key = Properties.Settings.Default.ComicVineApiKey;
+            var str = "";
+            var json = new List<StoryArc>();
+
+            var webRequest = WebRequest.Create("https://comicvine.gamespot.com/api/story_arcs/?api_key=" + key + "&format=json&field_list=id,api_detail_url,count_of_issues,date_added,description,image,name,publisher,start_year,deck,date_last_updated&filter=name:" + name);
+            ((HttpWebRequest)webRequest).UserAgent = "YAC Reader Addon";
+            webRequest.Proxy = (IWebProxy)null;
+            try
+            {
+                using (WebResponse webResponse = webRequest.GetResponseAsync().GetAwaiter().GetResult())
+                {
+                    using (StreamReader streamReader = new StreamReader(webResponse.GetResponseStream()))
+                    {
+                        str = streamReader.ReadToEnd();
+                        webResponse.Close();
+                    }
+                }
+
+
+                var jsontest = JObject.Parse(str)["results"];
+                foreach (var item in jsontest)
+                {
+                    try
+                    {
+                        StoryArc storyArc = new StoryArc();
+
+                        storyArc.Id = Convert.ToInt32(item.Value<int>("id"));
+                        storyArc.Name = item.Value<string>("name").ToString();
+                        storyArc.Description = item.Value<string>("description");
+                        storyArc.DateAdded = Convert.ToDateTime(item.Value<string>("date_added"));
+                        storyArc.IssueCount = Convert.ToInt32(item.Value<int>("count_of_issues"));
+
+                        // An arc without a publisher or image object throws here and is left out.
+                        var pub = JObject.Parse(item["publisher"].ToString());
+                        storyArc.Publisher.Id = Convert.ToInt32(pub["id"]);
+                        storyArc.Publisher.Name = pub["name"].ToString();
+
+                        var image = JObject.Parse(item["image"].ToString());
+                        storyArc.ImageLink = image["medium_url"].ToString();
+                        json.Add(storyArc);
+                    }
+                    catch { }
+
+                }
+            }
+            catch
+            {
+            }
+            return json;
+
+        }
+
+
+        /// <summary>
+        /// Reads the arc's issues from the API and their reading order from the arc's issue web
+        /// pages. On failure, the issues gathered so far are still returned sorted.
+        /// </summary>
+        public static StoryArc GetStoryArc(int id)
+        {
+
+            var context = new DatabaseContext();
+            string key = Properties.Settings.Default.ComicVineApiKey;
+            var json = "";
+            var url = "https://comicvine.gamespot.com/api/story_arc/4045-" + id + "/?api_key=" + key + "&format=json&&field_list=id,name,api_detail_url,description,image,date_last_updated,issues,publisher,site_detail_url";
+            StoryArc Story = new StoryArc();
+
+            var webRequest = WebRequest.Create(url);
+            ((HttpWebRequest)webRequest).UserAgent = "YAC Reader Addon";
+            webRequest.Proxy = (IWebProxy)null;
+            try
+            {
+                using (WebResponse webResponse = webRequest.GetResponseAsync().GetAwaiter().GetResult())
+                {
+                    using (StreamReader streamReader = new StreamReader(webResponse.GetResponseStream()))
+                    {
+                        json = streamReader.ReadToEnd();
+                        webResponse.Close();
+                    }
+                }
+
+                var jsontest = JObject.Parse(json);
+
+
+                Story.Description = jsontest["results"]["description"].ToString();
+
+                var issues = jsontest["results"]["issues"];
+                // Reading order comes from this page's issue links, not from the order of the
+                // API's issue list.
+                var siteUrl = jsontest["results"]["site_detail_url"].ToString() + "issues";
+
+
+
+
+                WebClient wc = new WebClient();
+                wc.Headers.Add("user-agent", "YAC Reader Addon");
+                string file = wc.DownloadString(siteUrl);
+
+                var xsList = new List<string>();
+                foreach (var item in LinkFinder.Find(file))
+                {
+                    xsList.Add(item.Text);
+
+                }
+
+                List<string> issueNamesList = new List<string>();
+                // Link texts are read from index 80 up to the first empty text.
+                int xsIterator = 80;
+                int maxNumberOfPages = 0;
+                do
+                {
+                    var issueText = xsList[xsIterator].Replace("#", "");
+                    // TryParse sets maxNumberOfPages to 0 on each non-number, so a page count
+                    // survives only when the last text before the empty one is numeric, e.g. "1",
+                    // "2", "3", "" gives 3.
+                    if (!int.TryParse(issueText, out maxNumberOfPages))
+                        issueNamesList.Add(issueText);
+                    xsIterator++;
+                } while (xsList[xsIterator] != "");
+
+
+                if (maxNumberOfPages > 0)
+                {
+                    // Page 1 was read above, so paging starts at 2. Numeric texts are kept as
+                    // names here.
+                    for (int i = 2; i <= maxNumberOfPages; i++)
+                    {
+                        siteUrl = jsontest["results"]["site_detail_url"].ToString() + "issues/?page=" + i;
+                        var wc1 = new WebClient();
+                        wc1.Headers.Add("user-agent", "YAC Reader Addon");
+                        var file1 = wc1.DownloadString(siteUrl);
+                        xsList = new List<string>();
+                        foreach (var item in LinkFinder.Find(file1))
+                        {
+                            xsList.Add(item.Text);
+
+                        }
+
+                        xsIterator = 80;
+                        do
+                        {
+                            var issueText = xsList[xsIterator].Replace("#", "");
+                            issueNamesList.Add(issueText);
+                            xsIterator++;
+                        } while (xsList[xsIterator] != "");
+                    }
+                }
+                // "Episodes" link texts are not issue names and would take up order positions.
+                issueNamesList.RemoveAll(item => item == "Episodes");
+
+
+                foreach (var i in issues)
+                {
+                    // Each issue costs one API request and one full read of the comic table.
+                    Issue issue = Issues.GetIssue(i["id"].ToString());
+                    var comics = context.comic.ToList();
+                    var id = Database.CheckIfIssueExists(issue, comics);
+                    if (id > 0)
+                    {
+                        issue.IdInDatabase = id;
+                        issue.InLibrary = true;
+                    }
+                    // Order is the index of the first listed name containing "Volume IssueNr", or
+                    // -1 when none does.
+                    var issueName = issue.Volume.Name + " " + issue.IssueNr;
+                    issue.Order = issueNamesList.FindIndex(n => n.Contains(issueName));
+
+                    Story.Issues.Add(issue);
+
+
+                }
+
+
+
+
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+            }
+            // OrderBy is stable, so issues with Order -1 come first and ties keep the API order.
+            Story.Issues = Story.Issues.OrderBy(i => i.Order).ToList();
+            return Story;
+        }
+
+    }
+}
