@@ -1,5 +1,5 @@
 using Yac_Reader_Addon.Yac_Reader_Models;
-using Yac_Reader_Addon.Data.DBContext;
+using static Yac_Reader_Addon.Data.DBContext;
 using Microsoft.Data.Sqlite;
 using System;
 using System.Collections.Generic;

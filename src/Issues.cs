@@ -15,7 +15,7 @@ namespace Yac_Reader_Addon
         {
             Issue issue = new Issue();
             string text = "";
-            var webRequest = WebRequest.Create("https://comicvine.gamespot.com/api/issue/4000-" + id + "/?api_key=" + Properties.Settings.Default.ComicVineApiKey + "&format=json&field_list=id,api_detail_url,description,image,issue_number,name,cover_date,volume,date_last_updated");
+            var webRequest = WebRequest.Create(Properties.Settings.Default.ComicVineUrl + "api/issue/4000-" + id + "/?api_key=" + Properties.Settings.Default.ComicVineApiKey + "&format=json&field_list=id,api_detail_url,description,image,issue_number,name,cover_date,volume,date_last_updated");
             ((HttpWebRequest)webRequest).UserAgent = "YAC Reader Addon";
             // A null proxy sends the request directly instead of through the system proxy.
             webRequest.Proxy = (IWebProxy)null;

@@ -1,7 +1,9 @@
 using Microsoft.Data.Sqlite;
+using System.Data.Common;
 using System.Data.Entity;
 using System.Data.Entity.Core.Common;
 using System.Data.Entity.Infrastructure;
+using System.Data.SQLite;
 using System.Data.SQLite.EF6;
 
 namespace Yac_Reader_Addon
@@ -20,6 +22,19 @@ namespace Yac_Reader_Addon
             SetProviderFactory("System.Data.SQLite", SqliteFactory.Instance);
             SetProviderFactory("System.Data.SQLite.EF6", SQLiteProviderFactory.Instance);
             SetProviderServices("System.Data.SQLite", (DbProviderServices)SQLiteProviderFactory.Instance.GetService(typeof(DbProviderServices)));
+            SetProviderFactoryResolver(new ProviderFactoryResolver());
+        }
+
+        /// <summary>
+        /// The netstandard build of System.Data.SQLite doesn't report its factory from a
+        /// SQLiteConnection, so it is named here.
+        /// </summary>
+        private class ProviderFactoryResolver : IDbProviderFactoryResolver
+        {
+            public DbProviderFactory ResolveProviderFactory(DbConnection connection)
+            {
+                return connection is SQLiteConnection ? SQLiteFactory.Instance : DbProviderFactories.GetFactory(connection);
+            }
         }
     }
 }

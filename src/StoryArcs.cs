@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Windows.Forms;
-using Yac_Reader_Addon.Data.DBContext;
+using static Yac_Reader_Addon.Data.DBContext;
 
 namespace Yac_Reader_Addon
 {
@@ -22,7 +22,7 @@ namespace Yac_Reader_Addon
             var str = "";
             var json = new List<StoryArc>();
 
-            var webRequest = WebRequest.Create("https://comicvine.gamespot.com/api/story_arcs/?api_key=" + key + "&format=json&field_list=id,api_detail_url,count_of_issues,date_added,description,image,name,publisher,start_year,deck,date_last_updated&filter=name:" + name);
+            var webRequest = WebRequest.Create(Properties.Settings.Default.ComicVineUrl + "api/story_arcs/?api_key=" + key + "&format=json&field_list=id,api_detail_url,count_of_issues,date_added,description,image,name,publisher,start_year,deck,date_last_updated&filter=name:" + name);
             ((HttpWebRequest)webRequest).UserAgent = "YAC Reader Addon";
             webRequest.Proxy = (IWebProxy)null;
             try
@@ -81,7 +81,7 @@ namespace Yac_Reader_Addon
             var context = new DatabaseContext();
             string key = Properties.Settings.Default.ComicVineApiKey;
             var json = "";
-            var url = "https://comicvine.gamespot.com/api/story_arc/4045-" + id + "/?api_key=" + key + "&format=json&&field_list=id,name,api_detail_url,description,image,date_last_updated,issues,publisher,site_detail_url";
+            var url = Properties.Settings.Default.ComicVineUrl + "api/story_arc/4045-" + id + "/?api_key=" + key + "&format=json&&field_list=id,name,api_detail_url,description,image,date_last_updated,issues,publisher,site_detail_url";
             StoryArc Story = new StoryArc();
 
             var webRequest = WebRequest.Create(url);
@@ -173,10 +173,10 @@ namespace Yac_Reader_Addon
                     // Each issue costs one API request and one full read of the comic table.
                     Issue issue = Issues.GetIssue(i["id"].ToString());
                     var comics = context.comic.ToList();
-                    var id = Database.CheckIfIssueExists(issue, comics);
-                    if (id > 0)
+                    var idInDatabase = Database.CheckIfIssueExists(issue, comics);
+                    if (idInDatabase > 0)
                     {
-                        issue.IdInDatabase = id;
+                        issue.IdInDatabase = idInDatabase;
                         issue.InLibrary = true;
                     }
                     // Order is the index of the first listed name containing "Volume IssueNr", or

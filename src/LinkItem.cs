@@ -1,0 +1,5 @@
+internal class LinkItem
+{
+	public string Href { get; set; }
+	public string Text { get; set; }
+}
