@@ -70,10 +70,11 @@ class Handler(BaseHTTPRequestHandler):
         root = "http://%s/" % self.headers["Host"]
         api = re.fullmatch(r"/api/(?:(story_arcs)|story_arc/4045-(\d+)|issue/4000-(\d+))/", url.path)
         page = re.fullmatch(r"/[a-z0-9-]+/4045-(\d+)/issues/?", url.path)
+        arc = find_arc(int(page.group(1))) if page else None
         if api:
             self.answer_api(api, query, root)
-        elif page and find_arc(int(page.group(1))):
-            self.send(200, "text/html", issues_page(find_arc(int(page.group(1))), int(query.get("page", 1)), root).encode())
+        elif arc:
+            self.send(200, "text/html", issues_page(arc, int(query.get("page", 1)), root).encode())
         elif re.fullmatch(r"/image/4045-\d+\.gif", url.path):
             self.send(200, "image/gif", BLANK_GIF)
         else:
