@@ -67,9 +67,9 @@ namespace Yac_Reader_Addon
                     {
                         if (year == issue.CoverDate.Year)
                         {
-                            // The first library row whose file name contains this one supplies the
-                            // id. No row throws, and the catch skips this comic.
-                            int id = context.comic.FirstOrDefault(c => c.fileName.Contains(comic.fileName)).id;
+                            // The first library row with this file name supplies the id. No row
+                            // throws, and the catch skips this comic.
+                            int id = context.comic.FirstOrDefault(c => c.fileName == comic.fileName).id;
                             return id;
                         }
                         else

@@ -2,6 +2,7 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.IO;
 using System.Net;
+using System.Text.RegularExpressions;
 
 namespace Yac_Reader_Addon
 {
@@ -35,7 +36,11 @@ namespace Yac_Reader_Addon
             }
             var obj = JObject.Parse(text)["results"];
             issue.Id = Convert.ToInt32(obj["id"]);
-            issue.IssueNr = Convert.ToInt32(obj["issue_number"]);
+            // The number is read as CheckIfIssueExists reads a file's number, so "141.5" or "1A"
+            // doesn't throw; a number with no digits gives 0.
+            double issueNr;
+            double.TryParse(Regex.Match(obj["issue_number"].ToString(), @"\d+(\.\d+)?").Value, out issueNr);
+            issue.IssueNr = Convert.ToInt32(Math.Round(issueNr, 1));
             // Name takes the issue number text, the same field that IssueNr reads, not the issue
             // title.
             issue.Name = obj["issue_number"].ToString();

@@ -65,7 +65,7 @@ namespace Yac_Reader_Addon
             lstIssues.Items.Clear();
             foreach (var issue in loadedArc.Issues)
             {
-                lstIssues.Items.Add(new ListViewItem(new[] { issue.Volume.Name, issue.IssueNr.ToString(), issue.CoverDate.ToShortDateString(), issue.InLibrary ? "Yes" : "No" }));
+                lstIssues.Items.Add(new ListViewItem(new[] { issue.Volume.Name, issue.Name, issue.CoverDate.ToShortDateString(), issue.InLibrary ? "Yes" : "No" }));
             }
         }
 

@@ -5,6 +5,7 @@ using System.ComponentModel.Design;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using static Yac_Reader_Addon.Data.DBContext;
 
@@ -179,10 +180,11 @@ namespace Yac_Reader_Addon
                         issue.IdInDatabase = idInDatabase;
                         issue.InLibrary = true;
                     }
-                    // Order is the index of the first listed name containing "Volume IssueNr", or
-                    // -1 when none does.
+                    // Order is the index of the first listed name containing "Volume IssueNr" with
+                    // no more digits after it, so issue 1 doesn't take issue 10's place, or -1 when
+                    // none does.
                     var issueName = issue.Volume.Name + " " + issue.IssueNr;
-                    issue.Order = issueNamesList.FindIndex(n => n.Contains(issueName));
+                    issue.Order = issueNamesList.FindIndex(n => Regex.IsMatch(n, Regex.Escape(issueName) + @"(?!\.?\d)"));
 
                     Story.Issues.Add(issue);
 

@@ -73,6 +73,8 @@ public class StoryArcTests : IClassFixture<ComicVineStandIn>
         Assert.Equal(new[] { 76, 77, 78, 79, 80, 81 }, issues.Select(i => i.IssueNr));
         Assert.Equal(new[] { 4, 5, 0, 0, 6, 0 }, issues.Select(i => i.IdInDatabase));
         Assert.Equal(new[] { true, true, false, false, true, false }, issues.Select(i => i.InLibrary));
+        // An issue number that is not whole doesn't cut the arc short.
+        Assert.Equal(new[] { "141", "141.5", "142" }, StoryArcs.GetStoryArc(1003).Issues.Select(i => i.Name).OrderBy(n => n));
     }
 
     [Fact]
