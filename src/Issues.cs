@@ -19,7 +19,7 @@ namespace Yac_Reader_Addon
             var webRequest = WebRequest.Create(Properties.Settings.Default.ComicVineUrl + "api/issue/4000-" + id + "/?api_key=" + Properties.Settings.Default.ComicVineApiKey + "&format=json&field_list=id,api_detail_url,description,image,issue_number,name,cover_date,volume,date_last_updated");
             ((HttpWebRequest)webRequest).UserAgent = "YAC Reader Addon";
             // A null proxy sends the request directly instead of through the system proxy.
-            webRequest.Proxy = (IWebProxy)null;
+            webRequest.Proxy = null;
             try
             {
                 using (WebResponse webResponse = webRequest.GetResponseAsync().GetAwaiter().GetResult())

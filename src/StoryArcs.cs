@@ -21,11 +21,11 @@ namespace Yac_Reader_Addon
         {
             string key = Properties.Settings.Default.ComicVineApiKey;
             var str = "";
-            var json = new List<StoryArc>();
+            var storyArcs = new List<StoryArc>();
 
             var webRequest = WebRequest.Create(Properties.Settings.Default.ComicVineUrl + "api/story_arcs/?api_key=" + key + "&format=json&field_list=id,api_detail_url,count_of_issues,date_added,description,image,name,publisher,start_year,deck,date_last_updated&filter=name:" + name);
             ((HttpWebRequest)webRequest).UserAgent = "YAC Reader Addon";
-            webRequest.Proxy = (IWebProxy)null;
+            webRequest.Proxy = null;
             try
             {
                 using (WebResponse webResponse = webRequest.GetResponseAsync().GetAwaiter().GetResult())
@@ -38,18 +38,18 @@ namespace Yac_Reader_Addon
                 }
 
 
-                var jsontest = JObject.Parse(str)["results"];
-                foreach (var item in jsontest)
+                var results = JObject.Parse(str)["results"];
+                foreach (var item in results)
                 {
                     try
                     {
                         StoryArc storyArc = new StoryArc();
 
-                        storyArc.Id = Convert.ToInt32(item.Value<int>("id"));
+                        storyArc.Id = item.Value<int>("id");
                         storyArc.Name = item.Value<string>("name").ToString();
                         storyArc.Description = item.Value<string>("description");
                         storyArc.DateAdded = Convert.ToDateTime(item.Value<string>("date_added"));
-                        storyArc.IssueCount = Convert.ToInt32(item.Value<int>("count_of_issues"));
+                        storyArc.IssueCount = item.Value<int>("count_of_issues");
 
                         // An arc without a publisher or image object throws here and is left out.
                         var pub = JObject.Parse(item["publisher"].ToString());
@@ -58,7 +58,7 @@ namespace Yac_Reader_Addon
 
                         var image = JObject.Parse(item["image"].ToString());
                         storyArc.ImageLink = image["medium_url"].ToString();
-                        json.Add(storyArc);
+                        storyArcs.Add(storyArc);
                     }
                     catch { }
 
@@ -67,7 +67,7 @@ namespace Yac_Reader_Addon
             catch
             {
             }
-            return json;
+            return storyArcs;
 
         }
 
@@ -83,11 +83,11 @@ namespace Yac_Reader_Addon
             string key = Properties.Settings.Default.ComicVineApiKey;
             var json = "";
             var url = Properties.Settings.Default.ComicVineUrl + "api/story_arc/4045-" + id + "/?api_key=" + key + "&format=json&&field_list=id,name,api_detail_url,description,image,date_last_updated,issues,publisher,site_detail_url";
-            StoryArc Story = new StoryArc();
+            StoryArc storyArc = new StoryArc();
 
             var webRequest = WebRequest.Create(url);
             ((HttpWebRequest)webRequest).UserAgent = "YAC Reader Addon";
-            webRequest.Proxy = (IWebProxy)null;
+            webRequest.Proxy = null;
             try
             {
                 using (WebResponse webResponse = webRequest.GetResponseAsync().GetAwaiter().GetResult())
@@ -99,44 +99,44 @@ namespace Yac_Reader_Addon
                     }
                 }
 
-                var jsontest = JObject.Parse(json);
+                var response = JObject.Parse(json);
 
 
-                Story.Description = jsontest["results"]["description"].ToString();
+                storyArc.Description = response["results"]["description"].ToString();
 
-                var issues = jsontest["results"]["issues"];
+                var issues = response["results"]["issues"];
                 // Reading order comes from this page's issue links, not from the order of the
                 // API's issue list.
-                var siteUrl = jsontest["results"]["site_detail_url"].ToString() + "issues";
+                var siteUrl = response["results"]["site_detail_url"].ToString() + "issues";
 
 
 
 
-                WebClient wc = new WebClient();
-                wc.Headers.Add("user-agent", "YAC Reader Addon");
-                string file = wc.DownloadString(siteUrl);
+                WebClient webClient = new WebClient();
+                webClient.Headers.Add("user-agent", "YAC Reader Addon");
+                string html = webClient.DownloadString(siteUrl);
 
-                var xsList = new List<string>();
-                foreach (var item in LinkFinder.Find(file))
+                var linkTexts = new List<string>();
+                foreach (var item in LinkFinder.Find(html))
                 {
-                    xsList.Add(item.Text);
+                    linkTexts.Add(item.Text);
 
                 }
 
                 List<string> issueNamesList = new List<string>();
                 // Link texts are read from index 80 up to the first empty text.
-                int xsIterator = 80;
+                int linkIndex = 80;
                 int maxNumberOfPages = 0;
                 do
                 {
-                    var issueText = xsList[xsIterator].Replace("#", "");
+                    var issueText = linkTexts[linkIndex].Replace("#", "");
                     // TryParse sets maxNumberOfPages to 0 on each non-number, so a page count
                     // survives only when the last text before the empty one is numeric, e.g. "1",
                     // "2", "3", "" gives 3.
                     if (!int.TryParse(issueText, out maxNumberOfPages))
                         issueNamesList.Add(issueText);
-                    xsIterator++;
-                } while (xsList[xsIterator] != "");
+                    linkIndex++;
+                } while (linkTexts[linkIndex] != "");
 
 
                 if (maxNumberOfPages > 0)
@@ -145,24 +145,24 @@ namespace Yac_Reader_Addon
                     // names here.
                     for (int i = 2; i <= maxNumberOfPages; i++)
                     {
-                        siteUrl = jsontest["results"]["site_detail_url"].ToString() + "issues/?page=" + i;
-                        var wc1 = new WebClient();
-                        wc1.Headers.Add("user-agent", "YAC Reader Addon");
-                        var file1 = wc1.DownloadString(siteUrl);
-                        xsList = new List<string>();
-                        foreach (var item in LinkFinder.Find(file1))
+                        siteUrl = response["results"]["site_detail_url"].ToString() + "issues/?page=" + i;
+                        var pageWebClient = new WebClient();
+                        pageWebClient.Headers.Add("user-agent", "YAC Reader Addon");
+                        var pageHtml = pageWebClient.DownloadString(siteUrl);
+                        linkTexts = new List<string>();
+                        foreach (var item in LinkFinder.Find(pageHtml))
                         {
-                            xsList.Add(item.Text);
+                            linkTexts.Add(item.Text);
 
                         }
 
-                        xsIterator = 80;
+                        linkIndex = 80;
                         do
                         {
-                            var issueText = xsList[xsIterator].Replace("#", "");
+                            var issueText = linkTexts[linkIndex].Replace("#", "");
                             issueNamesList.Add(issueText);
-                            xsIterator++;
-                        } while (xsList[xsIterator] != "");
+                            linkIndex++;
+                        } while (linkTexts[linkIndex] != "");
                     }
                 }
                 // "Episodes" link texts are not issue names and would take up order positions.
@@ -186,7 +186,7 @@ namespace Yac_Reader_Addon
                     var issueName = issue.Volume.Name + " " + issue.IssueNr;
                     issue.Order = issueNamesList.FindIndex(n => Regex.IsMatch(n, Regex.Escape(issueName) + @"(?!\.?\d)"));
 
-                    Story.Issues.Add(issue);
+                    storyArc.Issues.Add(issue);
 
 
                 }
@@ -200,8 +200,8 @@ namespace Yac_Reader_Addon
                 Console.WriteLine(ex.Message);
             }
             // OrderBy is stable, so issues with Order -1 come first and ties keep the API order.
-            Story.Issues = Story.Issues.OrderBy(i => i.Order).ToList();
-            return Story;
+            storyArc.Issues = storyArc.Issues.OrderBy(i => i.Order).ToList();
+            return storyArc;
         }
 
     }
