@@ -30,9 +30,9 @@ namespace Yac_Reader_Addon
                 int year = 0;
                 // A RightToLeft Match yields only the last four-digit run. It counts as the year
                 // only above 1800; otherwise year stays 0.
-                foreach (var caputer in Regex.Match(comic.fileName, yearPattern, RegexOptions.RightToLeft).Captures)
+                foreach (Capture capture in Regex.Match(comic.fileName, yearPattern, RegexOptions.RightToLeft).Captures)
                 {
-                    int yearint = Convert.ToInt32(((Capture)caputer).Value);
+                    int yearint = Convert.ToInt32(capture.Value);
                     if (yearint > 1800)
                     {
                         year = yearint;
@@ -69,8 +69,7 @@ namespace Yac_Reader_Addon
                         {
                             // The first library row with this file name supplies the id. No row
                             // throws, and the catch skips this comic.
-                            int id = context.comic.FirstOrDefault(c => c.fileName == comic.fileName).id;
-                            return id;
+                            return context.comic.FirstOrDefault(c => c.fileName == comic.fileName).id;
                         }
                         else
                         {
