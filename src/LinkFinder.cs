@@ -10,38 +10,33 @@ internal static class LinkFinder
 	/// Returns one LinkItem per anchor, in page order. Href stays unset when the anchor has no
 	/// double-quoted href. Text drops every tag and the whitespace around it.
 	/// </summary>
-	public static List<LinkItem> Find(string file)
+	public static List<LinkItem> Find(string html)
 	{
 		List<LinkItem> list = new List<LinkItem>();
 		
-		// 1.
-		// Find all matches in file.
-		MatchCollection m1 = Regex.Matches(file, @"(<a.*?>.*?</a>)",
+		// Find all matches in the page.
+		MatchCollection matches = Regex.Matches(html, @"(<a.*?>.*?</a>)",
 			RegexOptions.Singleline);
 
-		// 2.
 		// Loop over each match.
-		foreach (Match m in m1)
+		foreach (Match match in matches)
 		{
-			string value = m.Groups[1].Value;
-			LinkItem i = new LinkItem();
+			string value = match.Groups[1].Value;
+			LinkItem item = new LinkItem();
 			
-			// 3.
 			// Get href attribute.
-			Match m2 = Regex.Match(value, @"href=\""(.*?)\""",
+			Match href = Regex.Match(value, @"href=\""(.*?)\""",
 				RegexOptions.Singleline);
-			if (m2.Success)
+			if (href.Success)
 			{
-				i.Href = m2.Groups[1].Value;
+				item.Href = href.Groups[1].Value;
 			}
 			
-			// 4.
 			// Remove inner tags from text.
-			string t = Regex.Replace(value, @"\s*<.*?>\s*", "",
+			item.Text = Regex.Replace(value, @"\s*<.*?>\s*", "",
 				RegexOptions.Singleline);
-			i.Text = t;
 			
-			list.Add(i);
+			list.Add(item);
 		}
 		return list;
 	}
